@@ -317,13 +317,16 @@ namespace NetLaunch
             string appsfile = appdata + @"\Apps.xml";
             List<App> serApps = new List<App>();
 
-            // When Apps.xml is missing, the result is an empty list.
+            // When Apps.xml is missing or unreadable, the result is an empty list, and the next
+            // change overwrites the file on disk.
             if (File.Exists(appsfile))
             { 
                 System.Xml.Serialization.XmlSerializer s = new System.Xml.Serialization.XmlSerializer(serApps.GetType()); 
-                XmlReader r = XmlReader.Create(appsfile); 
-                serApps = (List<App>)s.Deserialize(r);
-                r.Close();
+                using (XmlReader r = XmlReader.Create(appsfile))
+                {
+                    try { serApps = (List<App>)s.Deserialize(r); }
+                    catch (InvalidOperationException) { }
+                }
             }
             return serApps;
         }

@@ -26,6 +26,9 @@ namespace NetLaunch.Tests
         public void SetAppMapsDoNothingMovesAnEditToTheEndAndIsReadBack()
         {
             Prefs.loadprefs();
+            // A damaged Apps.xml reads as no apps, and the next change replaces it.
+            File.WriteAllText(Path.Combine(Run.Settings, "Apps.xml"), "damaged");
+            Assert.Empty(Prefs.getAppList());
             Prefs.Apps.Clear();
             Prefs.SetApp("one", "/bin/one", "", "Launch", "Do Nothing");
             Prefs.SetApp("two", "/bin/two", "-x", "Kill", "Quit");
