@@ -119,7 +119,9 @@ namespace NetLaunch.Tests
             Directory.CreateDirectory(folder);
             var start = new ProcessStartInfo("mono", "\"" + typeof(Program).Assembly.Location + "\" --update") { WorkingDirectory = folder, UseShellExecute = false };
             Process.Start(start).WaitForExit();
-            Assert.Contains("<Version>1.0.0</Version>", File.ReadAllText(Path.Combine(folder, "Netlaunch.dcupdate")));
+            string update = File.ReadAllText(Path.Combine(folder, "Netlaunch.dcupdate"));
+            Assert.Contains("<Version>1.0.0</Version>", update);
+            Assert.DoesNotContain("http://", update);
         }
     }
 }
