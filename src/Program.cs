@@ -20,7 +20,7 @@ namespace NetLaunch
             Console.WriteLine("--update");
             Console.WriteLine("     Updates Netlaunch.  It's really quite self explanitory.");
             Console.WriteLine();
-            Console.WriteLine("Note: By adding square brackets after a program path, you can add command line arguments /n ie: NetLaunch.exe -u Notepad.exe [Filename.txt]");
+            Console.WriteLine("Note: By adding square brackets after a program path, you can add command line arguments\nie: NetLaunch.exe -u Notepad.exe [Filename.txt]");
         }
 
         /// <summary>
@@ -66,7 +66,7 @@ namespace NetLaunch
                 string args_str = args[x];
                 if (args_str == "-u") //start app only if the internet is up
                 {
-                    x++;
+                    if (++x == args.Length) { PrintHelp(); return; }
                     string applaunch = args[x];
                     string arguments = "";
                     // The shell splits bracketed arguments on spaces, so pieces are collected
@@ -79,7 +79,7 @@ namespace NetLaunch
                             x++;
                             arguments += args[x] + " ";
                         } 
-                        while (args[x].EndsWith("]") == false);
+                        while (args[x].EndsWith("]") == false && x + 1 < args.Length);
                         // The trailing space is trimmed first so that the closing bracket is the
                         // last character. "[a b.txt] " becomes "a b.txt".
                         string v1 = arguments.Trim().Trim('[');
@@ -89,7 +89,7 @@ namespace NetLaunch
                 }
                 else if (args_str == "-d") //start app only if the internet is down
                 {
-                    x++;
+                    if (++x == args.Length) { PrintHelp(); return; }
                     string applaunch = args[x];
                     string arguments = "";
                     if (x + 1 < args.Length && args[x + 1].StartsWith("[")) 
@@ -99,7 +99,7 @@ namespace NetLaunch
                             x++;
                             arguments += args[x] + " ";
                         }
-                        while (args[x].EndsWith("]") == false);
+                        while (args[x].EndsWith("]") == false && x + 1 < args.Length);
                         string v1 = arguments.Trim().Trim('[');
                         arguments = v1.Trim(']');
                     }
@@ -107,8 +107,7 @@ namespace NetLaunch
                 }
                 else if (args_str == "-mode")
                 {
-                    x++;
-                    Testing.mode = int.Parse(args[x]);
+                    if (++x == args.Length || !int.TryParse(args[x], out Testing.mode)) { PrintHelp(); return; }
                 }
                 else if(args_str == "--update")
                 {
