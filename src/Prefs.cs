@@ -251,7 +251,7 @@ namespace NetLaunch
 
         }
 
-        internal static bool IsBlacklisted(NetworkInterface adaptor)
+        internal static bool IsInternetAdapter(NetworkInterface adaptor)
         {
             // PhysicalAddress.ToString gives uppercase hex with no separators, for example
             // "0A1B2C3D4E5F". A six-character prefix therefore covers the first three bytes.

@@ -29,15 +29,15 @@ namespace NetLaunch {
             return ifdown(path, "");
         }
         /// <summary>
-        /// Checks whether an interface flagged in the preferences is up
+        /// Checks whether an adapter that counts as an internet connection is up
         /// </summary>
-        /// <returns>A boolean value indicating whether a flagged interface is up</returns>
+        /// <returns>A boolean value indicating whether such an adapter is up</returns>
         public static bool CheckInterfaces() {
             NetworkInterface[] networkInterfaces = NetworkInterface.GetAllNetworkInterfaces();
 
             foreach (NetworkInterface networkInterface in networkInterfaces)
             {
-                if (Prefs.IsBlacklisted(networkInterface) && networkInterface.OperationalStatus == OperationalStatus.Up)
+                if (Prefs.IsInternetAdapter(networkInterface) && networkInterface.OperationalStatus == OperationalStatus.Up)
                 {
                     return true;
                 }

@@ -57,14 +57,14 @@ namespace NetLaunch.Tests
         }
 
         [Fact]
-        public void IsBlacklistedIsFalseOnlyForVirtualMachinesBluetoothAndLoopback()
+        public void IsInternetAdapterIsFalseOnlyForVirtualMachinesBluetoothAndLoopback()
         {
             foreach (string prefix in new[] { "00000000", "000569", "000C29", "005056", "001C42", "0003FF", "000F4B", "00163E", "080027", "0023C3", "00FF15", "0250F2" })
-                Assert.False(Prefs.IsBlacklisted(new Adapter("eth0", (prefix + "123456").Substring(0, 12))), prefix);
-            Assert.False(Prefs.IsBlacklisted(new Adapter("Bluetooth Network", "A1B2C3D4E5F6")));
-            Assert.False(Prefs.IsBlacklisted(new Adapter("Loopback", "A1B2C3D4E5F6")));
-            Assert.True(Prefs.IsBlacklisted(new Adapter("eth0", "A1B2C3D4E5F6")));
-            Assert.True(Prefs.IsBlacklisted(new Adapter("loopback", "A1B2C3D4E5F6")));
+                Assert.False(Prefs.IsInternetAdapter(new Adapter("eth0", (prefix + "123456").Substring(0, 12))), prefix);
+            Assert.False(Prefs.IsInternetAdapter(new Adapter("Bluetooth Network", "A1B2C3D4E5F6")));
+            Assert.False(Prefs.IsInternetAdapter(new Adapter("Loopback", "A1B2C3D4E5F6")));
+            Assert.True(Prefs.IsInternetAdapter(new Adapter("eth0", "A1B2C3D4E5F6")));
+            Assert.True(Prefs.IsInternetAdapter(new Adapter("loopback", "A1B2C3D4E5F6")));
         }
     }
 }
