@@ -9,6 +9,12 @@ namespace NetLaunch.Tests
 {
     public class AgentTests
     {
+        public AgentTests()
+        {
+            // Run points Prefs at the temporary folder, so it is used before Prefs is.
+            Directory.CreateDirectory(Run.Settings);
+        }
+
         static string[] Names(Agent agent)
         {
             return agent.appList.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();

@@ -8,10 +8,15 @@ namespace NetLaunch.Tests
 {
     public class PrefsTests
     {
+        public PrefsTests()
+        {
+            // Run points Prefs at the temporary folder, so it is used before Prefs is.
+            Directory.CreateDirectory(Run.Settings);
+        }
+
         [Fact]
         public void TypedValuesReadFromSettingsXml()
         {
-            Directory.CreateDirectory(Run.Settings);
             File.WriteAllText(Path.Combine(Run.Settings, "Settings.xml"), "<?xml version=\"1.0\"?><Settings><boolValue name=\"on\">true</boolValue>" +
                 "<boolValue name=\"capital\">True</boolValue><intValue name=\"five\">5</intValue></Settings>");
             Prefs.loadprefs();
