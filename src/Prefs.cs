@@ -124,7 +124,7 @@ namespace NetLaunch
                 Node.Attributes.Append(xmlDoc.CreateAttribute("name"));
                 Node.Attributes[0].Value = name;
             }
-            Node.InnerText = (value == true) ? "true" : "false";
+            Node.InnerText = value ? "true" : "false";
             xmlDoc.Save(xmlfile);
         }
 
@@ -169,15 +169,13 @@ namespace NetLaunch
 
             if (Node == null)
             {
-                string[] v2 = { "", "", "", "" };
-                return v2;
+                return new string[] { "", "", "", "" };
             }
             else
             {
                 // Attributes are read by position in the order SetApp creates them (index, name,
                 // path, args, whenup, whendown), so the result is name through whendown.
-                string[] array = {Node.Attributes[1].Value, Node.Attributes[2].Value, Node.Attributes[3].Value, Node.Attributes[4].Value, Node.Attributes[5].Value};
-               return array;
+                return new string[] { Node.Attributes[1].Value, Node.Attributes[2].Value, Node.Attributes[3].Value, Node.Attributes[4].Value, Node.Attributes[5].Value };
             }
         }
         public static string[] GetApp(string name)
@@ -186,13 +184,11 @@ namespace NetLaunch
 
             if (Node == null)
             {
-                string[] v2 = { "", "", "", "" };
-                return v2;
+                return new string[] { "", "", "", "" };
             }
             else
             {
-                string[] array = { Node.Attributes[1].Value, Node.Attributes[2].Value, Node.Attributes[3].Value, Node.Attributes[4].Value, Node.Attributes[5].Value };
-                return array;
+                return new string[] { Node.Attributes[1].Value, Node.Attributes[2].Value, Node.Attributes[3].Value, Node.Attributes[4].Value, Node.Attributes[5].Value };
             }
         }
         public static void SetApp(int index, string name, string path, string args,string whenup, string whendown)
@@ -239,9 +235,9 @@ namespace NetLaunch
                 whendown = "DoNothing";
 
 
-            WhatDo WhenUp = (WhatDo)Enum.Parse(WhatDo.DoNothing.GetType(), whenup);
+            WhatDo WhenUp = (WhatDo)Enum.Parse(typeof(WhatDo), whenup);
 
-            WhatDo WhenDown = (WhatDo)Enum.Parse(WhatDo.DoNothing.GetType(), whendown);
+            WhatDo WhenDown = (WhatDo)Enum.Parse(typeof(WhatDo), whendown);
             Apps.Add(new App(name, path, args, WhenUp, WhenDown));
             
 

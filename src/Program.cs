@@ -82,8 +82,7 @@ namespace NetLaunch
                         while (args[x].EndsWith("]") == false && x + 1 < args.Length);
                         // The trailing space is trimmed first so that the closing bracket is the
                         // last character. "[a b.txt] " becomes "a b.txt".
-                        string v1 = arguments.Trim().Trim('[');
-                        arguments = v1.Trim(']');
+                        arguments = arguments.Trim().Trim('[').Trim(']');
                     }
                     Testing.ifup(applaunch, arguments);
                 }
@@ -100,8 +99,7 @@ namespace NetLaunch
                             arguments += args[x] + " ";
                         }
                         while (args[x].EndsWith("]") == false && x + 1 < args.Length);
-                        string v1 = arguments.Trim().Trim('[');
-                        arguments = v1.Trim(']');
+                        arguments = arguments.Trim().Trim('[').Trim(']');
                     }
                     Testing.ifdown(applaunch, arguments);
                 }
